@@ -1,0 +1,4 @@
+public interface G_IConsoleHandler
+{
+    void ReceivedDebugMsg(G_ConsoleType debugType, string debugMsg);
+}
