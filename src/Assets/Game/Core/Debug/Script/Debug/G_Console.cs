@@ -20,9 +20,9 @@ public sealed class G_Console  {
         }
     }
 
-    public static bool ReleaseDebugHandler<T>(T debugHander) where T : G_IConsoleHandler
+    public static bool ReleaseDebugHandler<T>(T debugHandler) where T : G_IConsoleHandler
     {
-        return _handlers.Remove(debugHander);
+        return _handlers.Remove(debugHandler);
     }
 
     public static void ReleaseAllDebugHandler()
